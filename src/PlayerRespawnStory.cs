@@ -31,7 +31,7 @@ bool pausestarted=true;
 		// Real time is used because timeScale is 0 during the pause. The player respawns once 5
 		// seconds have elapsed.
 		if(timesincepause >5 || timesincepause== 5 ){ 
-		GameObject.Find("Death Sentences").GetComponent<DeathSentence>().death=false;
+		GameObject.Find("Death Sentences").GetComponent<DeathSentenceForStory>().death=false;
 		// If no player form was ever seen, nothing is spawned, but the game still unpauses.
 		if(typeofplayer == "normal"){
 			Instantiate(playertype1, gameObject.transform.position, gameObject.transform.rotation);}
