@@ -83,14 +83,11 @@ namespace UnityEngine {
 			}
 			return value;
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public class Component : Object {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
-		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 	}
 
 	public class Behaviour : Component {
