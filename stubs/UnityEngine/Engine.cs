@@ -12,11 +12,11 @@ namespace UnityEngine {
 		public static List<string> drawn = new List<string>();
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<KeyValuePair<GameObject, float>> destroys = new List<KeyValuePair<GameObject, float>>();
-		internal static float gameTime;
 		internal static int pendingLevel = -1;
 		internal static string click;
 		static Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		static HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
+		static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
 		/// <summary>Empties the scene, the registered scenes, the layer settings, time and input.</summary>
 		public static void Reset() {
@@ -25,7 +25,6 @@ namespace UnityEngine {
 			Physics.ignored.Clear();
 			Time.timeScale = 1;
 			Time.realtimeSinceStartup = 0;
-			gameTime = 0;
 			Input.held.Clear();
 			Input.down.Clear();
 			Input.mousePosition = Vector3.zero;
@@ -65,7 +64,6 @@ namespace UnityEngine {
 		public static void Step() {
 			Time.realtimeSinceStartup += frameLength;
 			Time.timeSinceLevelLoad += Time.deltaTime;
-			gameTime += Time.deltaTime;
 			foreach (MonoBehaviour b in Behaviours(false)) { b.started = true; Send(b, "Start"); }
 			Contacts();
 			foreach (MonoBehaviour b in Behaviours(true)) { Send(b, "Update"); }
@@ -74,7 +72,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in Behaviours(true)) { Send(b, "OnGUI"); }
 			click = null;
 			Input.down.Clear();
-			var due = destroys.Where(d => d.Value <= gameTime).ToList();
+			var due = destroys.Where(d => d.Value <= Time.timeSinceLevelLoad).ToList();
 			destroys.RemoveAll(due.Contains);
 			foreach (var d in due) { Kill(d.Key); }
 			if (pendingLevel >= 0) { LoadLevel(pendingLevel); }
@@ -86,13 +84,13 @@ namespace UnityEngine {
 
 		/// <summary>Sends OnCollisionEnter to both sides of each new contact between colliders.</summary>
 		static void Contacts() {
-			var bodies = objects.Where(o => !o.destroyed && o.GetComponent<SphereCollider>() != null).ToList();
+			var bodies = objects.Where(o => !o.destroyed).Select(o => o.GetComponent<SphereCollider>()).Where(c => c != null).ToList();
 			var now = new HashSet<(GameObject, GameObject)>();
 			for (int i = 0; i < bodies.Count; i++) {
 				for (int j = i + 1; j < bodies.Count; j++) {
-					GameObject a = bodies[i], b = bodies[j];
+					GameObject a = bodies[i].gameObject, b = bodies[j].gameObject;
 					if (Physics.ignored.Contains(a.layer * 32 + b.layer)) { continue; }
-					if (Vector3.Distance(a.transform.position, b.transform.position) < a.GetComponent<SphereCollider>().radius + b.GetComponent<SphereCollider>().radius) { now.Add((a, b)); }
+					if (Vector3.Distance(a.transform.position, b.transform.position) < bodies[i].radius + bodies[j].radius) { now.Add((a, b)); }
 				}
 			}
 			var fresh = now.Where(p => !touching.Contains(p)).ToList();
@@ -123,7 +121,10 @@ namespace UnityEngine {
 
 		/// <summary>Calls a message where the class has it. An exception is written to standard error and the frame goes on.</summary>
 		internal static void Send(Component c, string message, Collision collision = null) {
-			MethodInfo m = c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo m;
+			if (!messages.TryGetValue((c.GetType(), message), out m)) {
+				m = messages[(c.GetType(), message)] = c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			}
 			if (m == null) { return; }
 			try {
 				m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { collision });

@@ -21,7 +21,7 @@ namespace UnityEngine {
 
 		/// <summary>The object goes at the end of the frame, or after t seconds of game time.</summary>
 		public static void Destroy(Object obj, float t) {
-			if (obj) { Engine.destroys.Add(new KeyValuePair<GameObject, float>((GameObject)obj, Engine.gameTime + t)); }
+			if (obj) { Engine.destroys.Add(new KeyValuePair<GameObject, float>((GameObject)obj, Time.timeSinceLevelLoad + t)); }
 		}
 
 		public static Object[] FindObjectsOfType(Type type) {
