@@ -35,15 +35,15 @@ public class PlayerTurrent : MonoBehaviour {
 		//for spesific angle Y or X..  If the mouse point isa certian angle then the object will preror to going in that direction//
 		realy=ydiffofmouse+gameObject.transform.position.y;
 		realx=xdiffofmouse+gameObject.transform.position.x;
-			// The y offset is compared with 40% of the width and x with 40% of the height. Near
+			// The y offset is compared with 40% of the height and x with 40% of the width. Near
 			// the center neither branch runs, so the turret keeps its last direction.
-			if(ydiffofmouse>.4*sWid||ydiffofmouse<-.4*sWid)
+			if(ydiffofmouse>.4*sHei||ydiffofmouse<-.4*sHei)
 			{
 			//x movement has priority//
 			Debug.Log("real x="+realx);
 			transform.LookAt(new Vector3(realx+5*sWid/100,realy,0));
 			}
-			else if(xdiffofmouse>.4*sHei||xdiffofmouse<-.4*sHei)
+			else if(xdiffofmouse>.4*sWid||xdiffofmouse<-.4*sWid)
 			{
 			//y movement has priority//
 			Debug.Log("real y="+realy);

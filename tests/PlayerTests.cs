@@ -57,14 +57,17 @@ public class PlayerTests {
 		Arena.Empty();
 		Arena.Place(Scenes.perspectivePlayer, 0, 0);
 		// x is read from the middle of 90% of the width, and the aim lies 5% of the width further right.
-		Engine.MoveMouse(1000, 500);
+		Engine.MoveMouse(576, 700);
 		Engine.Step();
 		Transform turret = GameObject.Find("Turret").transform;
-		Assert.True(Vector3.Distance(new Vector3(488, 140, 0).normalized, turret.forward) < 0.001f);
+		Assert.True(Vector3.Distance(new Vector3(64, 340, 0).normalized, turret.forward) < 0.001f);
+		Engine.MoveMouse(1200, 360);
+		Engine.Step();
+		Assert.True(Vector3.Distance(Vector3.right, turret.forward) < 0.001f);
 		// Near the middle neither rule applies, and the turret keeps its direction.
 		Engine.MoveMouse(700, 200);
 		Engine.Step();
-		Assert.True(Vector3.Distance(new Vector3(488, 140, 0).normalized, turret.forward) < 0.001f);
+		Assert.True(Vector3.Distance(Vector3.right, turret.forward) < 0.001f);
 	}
 
 	[Fact]
