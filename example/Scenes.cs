@@ -141,6 +141,8 @@ public static class Scenes {
 		respawn.playertype1 = player;
 		respawn.playertype2 = perspectivePlayer;
 		Place(player);
+		Place(friendlyTurret).transform.position = new Vector3(-5, 0, 0);
+		Place(salamander).transform.position = new Vector3(5, 0, 0);
 		Arena();
 		new GameObject("Spawner of spawners").AddComponent<Spawnerofspawners>().spawners = new GameObject[] { enemySpawner, allySpawner, pickupSpawner };
 		new GameObject("Waves").AddComponent<WaveArenaLoader>().spawns = new GameObject[] { enemy, charger, enemyTurret, harderShotGun, shotgun, snails, snake, clock };

@@ -68,7 +68,8 @@ public class CombatTests {
 		var causes = new (string attack, System.Action<GameObject> kill, string message)[] {
 			("drowned", p => p.transform.position = new Vector3(0, -49.6f, 0), "YOU WERE DROWNED(Note: The water is also radioactive)"),
 			("Wall", p => p.transform.position = new Vector3(49.6f, 0, 0), "You were killed by an wall.  Did we not mention this?  I could have sworn we did."),
-			("Trampled", p => Arena.Place(Scenes.charger, 3, 0), null),
+			// Out of the scene's allies' reach, so that they don't shoot the charger first.
+			("Trampled", p => { p.transform.position = new Vector3(0, 30, 0); Arena.Place(Scenes.charger, 0, 33); }, null),
 			("bullet", p => Arena.Place(Scenes.enemyBullet, 3, 0, 270), null),
 		};
 		foreach (var cause in causes) {

@@ -84,13 +84,17 @@ public class EnemyTests {
 
 	[Fact]
 	public void AlliesHuntLayerEightAndTheSalamanderAlsoThirteen() {
-		foreach (var (prefab, layer, hunts) in new[] { (Scenes.friendly, 8, true), (Scenes.friendlyTurret, 8, true), (Scenes.salamander, 13, true), (Scenes.friendly, 13, false) }) {
-			Arena.Empty();
-			Arena.Bait(layer, 8, 0);
-			GameObject ally = Arena.Place(prefab, 0, 0);
+		// The endless scene holds the turret left and the Salamander right of the player; a bait
+		// 8 further out is in reach of that ally alone. The plain Friendly is placed far right.
+		foreach (var (name, layer, hunts) in new[] { ("Friendly", 8, true), ("FriendlyTurret", 8, true), ("Salamander", 13, true), ("Friendly", 13, false) }) {
+			Arena.Load(1);
+			Arena.Quiet();
+			GameObject ally = name == "Friendly" ? Arena.Place(Scenes.friendly, 20, 0) : GameObject.Find(name);
+			Vector3 away = ally.transform.position.x < 0 ? -Vector3.right : Vector3.right;
+			Arena.Bait(layer, ally.transform.position.x + 8 * away.x, 0);
 			Engine.Run(1.5f);
 			Assert.Equal(hunts, Arena.Count("FriendlyBullet(Clone)") > 0);
-			Assert.Equal(hunts, Vector3.Distance(ally.transform.forward, Vector3.right) < 0.001f);
+			Assert.Equal(hunts, Vector3.Distance(ally.transform.forward, away) < 0.001f);
 		}
 	}
 }
