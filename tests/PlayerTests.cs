@@ -7,7 +7,7 @@ using Xunit;
 
 public class PlayerTests {
 	[Fact]
-	public void UpAndRightTogetherMoveUpFullAndRightByRootTwo() {
+	public void UpAndRightTogetherMoveUpFullAndRightByRootTwoAndRightAloneFull() {
 		Arena.Empty();
 		GameObject player = Arena.Place(Scenes.player, 0, 0);
 		int speed = player.GetComponent<Player>().playerspeed;
@@ -16,6 +16,10 @@ public class PlayerTests {
 		Engine.Run(1);
 		Assert.Equal(speed, player.transform.position.y, 3);
 		Assert.Equal(speed / Mathf.Sqrt(2), player.transform.position.x, 3);
+		// Sideways alone goes at full speed.
+		Engine.Release("w");
+		Engine.Run(1);
+		Assert.Equal(speed + speed / Mathf.Sqrt(2), player.transform.position.x, 3);
 	}
 
 	[Fact]
