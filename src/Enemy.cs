@@ -46,12 +46,13 @@ public class Enemy : MonoBehaviour {
 					enemies = enemiesList.ToArray ();
 				}
 			}
+			currentClosest = 0;
 			foreach (GameObject d in enemies) {
 				if (d == null) {
 					continue;
 				}
-				// currentClosest holds the last chosen distance, so later picks need an object
-				// nearer than that.
+				// currentClosest holds the distance chosen so far in this search, so later picks
+				// need an object nearer than that.
 				if (Vector3.Distance (d.transform.position, gameObject.transform.position) < currentClosest || currentClosest == 0 || Target == gameObject) {
 					Target = d;
 					currentClosest = Vector3.Distance (d.transform.position, gameObject.transform.position);

@@ -45,8 +45,8 @@ public class EnemyCharger : MonoBehaviour {
 					enemies = enemiesList.ToArray ();
 				}
 			}
-			// currentClosest is never cleared, so a later search needs a candidate nearer than the
-			// old distance.
+			// currentClosest starts each search at 0, so the nearest candidate is taken.
+			currentClosest = 0;
 			foreach (GameObject d in enemies) {
 				if (d == null) {
 					continue;

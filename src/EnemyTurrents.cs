@@ -42,13 +42,14 @@ public class EnemyTurrents : MonoBehaviour {
 		}
 	
 		
+	currentClosest=0;
 	foreach (GameObject BEnemy in enemies){
 	
 			
 			if(BEnemy == null)
 				continue;
-			// A currentClosest of 0 means no distance is recorded yet. The value persists across
-			// searches, so a new target must be nearer than the last recorded distance.
+			// A currentClosest of 0 means no distance is recorded yet. It is cleared before each
+			// search, so the nearest enemy is taken.
 			if(Vector3.Distance(BEnemy.transform.position, gameObject.transform.position) < currentClosest || currentClosest==0) 
 			{
 				Target = BEnemy;

@@ -50,12 +50,12 @@ public class FriendlyScript : MonoBehaviour {
 					enemies = enemiesList.ToArray ();
 				}
 			}
+			currentClosest = 0;
 			foreach (GameObject d in enemies) {
 				if (d == null) {
 					continue;
 				}
-				// currentClosest is never reset, so a later search keeps the old distance and may
-				// not switch to a nearer object.
+				// currentClosest is reset before each search, so the nearest object is taken.
 				if (Vector3.Distance (d.transform.position, gameObject.transform.position) < currentClosest || currentClosest == 0 || Target == gameObject) {
 					Target = d;
 					currentClosest = Vector3.Distance (d.transform.position, gameObject.transform.position);

@@ -41,6 +41,7 @@ public class FriendlyTurrents : MonoBehaviour {
 			}
 		}	
 		
+	currentClosest=0;
 	foreach (GameObject BEnemy in enemies){
 			
 			if(BEnemy == null)

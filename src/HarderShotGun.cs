@@ -46,12 +46,13 @@ public class HarderShotGun : MonoBehaviour {
 					enemies = enemiesList.ToArray ();
 				}
 			}
+			currentClosest = 0;
 			foreach (GameObject d in enemies) {
 				if (d == null) {
 					continue;
 				}
 				// The self-target test comes before the distance test here, which does not change
-				// the result. currentClosest still keeps old distances between searches.
+				// the result. currentClosest is cleared before each search.
 				if (Vector3.Distance (d.transform.position, gameObject.transform.position) < currentClosest || Target == gameObject || currentClosest == 0) {
 					Target = d;
 					currentClosest = Vector3.Distance (d.transform.position, gameObject.transform.position);

@@ -48,11 +48,12 @@ public class Salamander : MonoBehaviour {
 					enemies = enemiesList.ToArray ();
 				}
 			}
+			currentClosest = 0;
 			foreach (GameObject d in enemies) {
 				if (d == null) {
 					continue;
 				}
-				// currentClosest keeps the last chosen distance between searches, so a new target
+				// currentClosest keeps the distance chosen so far in this search, so a new target
 				// must be nearer than that.
 				if (Vector3.Distance (d.transform.position, gameObject.transform.position) < currentClosest || currentClosest == 0 || Target == gameObject) {
 					Target = d;

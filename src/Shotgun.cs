@@ -53,6 +53,7 @@ public class Shotgun : MonoBehaviour {
 					enemies = enemiesList.ToArray();
 				}
 			}
+			currentClosest = 0;
 			foreach(GameObject obstacle in enemies)
 			{
 				if(obstacle == null)

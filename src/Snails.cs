@@ -50,6 +50,7 @@ public class Snails : MonoBehaviour {
 					enemies = enemiesList.ToArray();
 				}
 			}
+			currentClosest = 0;
 			foreach(GameObject obstacle in enemies)
 			{
 				if(obstacle == null)
@@ -71,8 +72,8 @@ public class Snails : MonoBehaviour {
 			}
 		}
 		targetRot = Vector3.RotateTowards(transform.forward, Target.transform.position - transform.position, 2, 0);
-		// Uses forward as the up vector, unlike the other enemies, which use right.
-		transform.rotation = Quaternion.LookRotation(targetRot, transform.forward);
+		// Up is the current right axis, as with the other enemies, so the roll stays in the plane.
+		transform.rotation = Quaternion.LookRotation(targetRot, transform.right);
 		if(Vector3.Distance(Target.transform.position, this.gameObject.transform.position) < 6)
 		{
 		}

@@ -51,6 +51,7 @@ public class SnakeHead : MonoBehaviour {
 					enemies = enemiesList.ToArray();
 				}
 			}
+			currentClosest = 0;
 			foreach(GameObject obstacle in enemies)
 			{
 				if(obstacle == null)

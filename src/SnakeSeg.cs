@@ -49,13 +49,15 @@ public class SnakeSeg : MonoBehaviour {
 					enemies = enemiesList.ToArray();
 				}
 			}
+			currentClosest = 0;
 			foreach(GameObject obstacle in enemies)
 			{
 				if(obstacle == null)
 				{
 					continue;
 				}
-				// The first valid object is always taken because currentClosest begins at 0.
+				// The first valid object is always taken because each search begins currentClosest
+				// at 0.
 				if(Vector3.Distance(obstacle.transform.position, this.gameObject.transform.position) < currentClosest | currentClosest == 0 | Target == this.gameObject)
 				{
 					Target = obstacle;

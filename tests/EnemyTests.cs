@@ -38,6 +38,25 @@ public class EnemyTests {
 	}
 
 	[Fact]
+	public void ATargetThatGoesOrLeavesRangeGivesWayToTheNextNearest() {
+		Arena.Empty();
+		GameObject first = Arena.Bait(9, 3, 0), next = Arena.Bait(9, 12, 0);
+		GameObject turret = Arena.Place(Scenes.enemyTurret, 0, 0);
+		Engine.Run(0.5f);
+		Object.Destroy(first);
+		Engine.Run(0.1f);
+		Assert.Equal(next, turret.GetComponent<EnemyTurrents>().Target);
+		Arena.Empty();
+		first = Arena.Bait(9, 5, 0);
+		next = Arena.Bait(9, -10, 0);
+		GameObject hunter = Arena.Place(Scenes.enemy, 0, 0);
+		Engine.Run(0.5f);
+		first.transform.position = new Vector3(40, 0, 0);
+		Engine.Step();
+		Assert.Equal(next, hunter.GetComponent<Enemy>().Target);
+	}
+
+	[Fact]
 	public void ChargerRamsItsTargetAndGoesLeavingItTrampled() {
 		Arena.Empty();
 		GameObject player = Arena.Place(Scenes.player, 0, 0);
