@@ -17,8 +17,8 @@ public class AssortedSpawner : MonoBehaviour {
 	void Update () {
 		if(spawnDelay == 0 | spawnDelay<0)
 		{
-			// The int upper bound is exclusive, so a maxToSpawn of 1 always yields 1.
-			numbertospawn = UnityEngine.Random.Range(1,maxToSpawn);
+			// The int upper bound is exclusive, so the +1 lets maxToSpawn itself be rolled.
+			numbertospawn = UnityEngine.Random.Range(1,maxToSpawn+1);
 			for(float q=1;q<(numbertospawn+1);q+=1)
 			{
 				int e = UnityEngine.Random.Range(0,thingstospawn.Length);

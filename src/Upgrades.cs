@@ -47,7 +47,7 @@ public class Upgrades : MonoBehaviour
 		if(upgradesOn)
 		{
 			//If button is pressed and player has the points for upgrade the corisponding upgrades is increased(with all its needed controls//(for each button)
-			if(GUI.Button(new Rect(0,0,Screen.width/10,Screen.height/10), "BulletDamage "+20*numberOfBulletUpgrade))
+			if(GUI.Button(new Rect(0,0,Screen.width/10,Screen.height/10), "BulletDamage "+50*numberOfBulletUpgrade))
 			{
 				cost=50*numberOfBulletUpgrade;
 				if(points>cost||points==cost)
@@ -69,12 +69,10 @@ public class Upgrades : MonoBehaviour
 					}
 				}
 			}
-			// The label shows 250 per level, while the price is 225 and requires strictly more
-			// points than it.
-			if(GUI.Button(new Rect(0,Screen.height/10*2,Screen.width/6,Screen.height/10), "A 1 bullet per shot "+250*shotgunUpgrades))
+			if(GUI.Button(new Rect(0,Screen.height/10*2,Screen.width/6,Screen.height/10), "A 1 bullet per shot "+225*shotgunUpgrades))
 			{
 				cost=225*shotgunUpgrades;
-				if(points>cost)
+				if(points>cost||points==cost)
 				{
 					shotgunUpgrades++;
 					points=points-cost;
@@ -113,10 +111,10 @@ public class Upgrades : MonoBehaviour
 				cost=30*maxHealthUpgrades;
 				if(points>cost||points==cost)
 				{
-					// Only the "Player" tag is searched. With the perspective player active, the
-					// points are still spent and nothing is raised.
-					if(GameObject.FindWithTag("Player")){GameObject.FindWithTag("Player").GetComponent<Health>().maxHealth=GameObject.FindWithTag("Player").GetComponent<Health>().maxHealth+1;}
-					points=points-cost;
+					// Only the "Player" tag is searched. With the perspective player active, nothing
+					// is raised and no points are spent.
+					if(GameObject.FindWithTag("Player")){GameObject.FindWithTag("Player").GetComponent<Health>().maxHealth=GameObject.FindWithTag("Player").GetComponent<Health>().maxHealth+1;
+					points=points-cost;}
 				}
 			}
 			// Upgrades 8 to 10 take 100 points and change nothing else.

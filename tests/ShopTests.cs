@@ -31,14 +31,14 @@ public class ShopTests {
 
 	[Fact]
 	public void PricesAndLimits() {
-		Upgrades shop = OpenShop(225);
-		// A bullet per shot needs strictly more points than its price.
+		Upgrades shop = OpenShop(224);
+		// A bullet per shot needs at least its price.
 		Arena.Click("A 1 bullet per shot");
 		Assert.Equal(1, shop.shotgunUpgrades);
-		shop.points = 226;
+		shop.points = 225;
 		Arena.Click("A 1 bullet per shot");
 		Assert.Equal(2, shop.shotgunUpgrades);
-		Assert.Equal(1, shop.points);
+		Assert.Equal(0, shop.points);
 		// Explosive bullets are bought once.
 		shop.points = 400;
 		Arena.Click("Explosive Bullets");
